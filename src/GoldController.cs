@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it can only be found by its type.
+/// </summary>
+public class GoldController : MonoBehaviour
+{
+}
