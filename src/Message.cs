@@ -27,7 +27,12 @@ public class Message : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		if(timecount>0){
+			timecount-=Time.deltaTime;
+			if(timecount<=0){
+				cvg.alpha = 0;
+			}
+		}
 	}
 
 	public static void showMsg(string msg){

@@ -11,6 +11,11 @@ public class ScoreBoard : MonoBehaviour {
 
 	public GameObject[] slots;
 
+	// Use this for initialization
+	void Start () {
+		updateScoreBoard();
+	}
+
 	public void updateScoreBoard(){
 		if(slots==null || slots.Length==0){
 			return;
