@@ -169,7 +169,7 @@ namespace Example
 			GameObject[] active = Engine.Active().ToArray();
 			foreach (GameObject g in active) {
 				string text = g.GetComponent<Text>()?.text ?? g.GetComponent<TextMesh>()?.text;
-				if (text != null) {
+				if (text != null && !Hidden(g)) {
 					output.WriteLine(g.name + ": " + text);
 				}
 			}
@@ -181,6 +181,9 @@ namespace Example
 			output.WriteLine("menus: " + string.Join(" ", active.Where(g => g.GetComponent<MenuPanel>() != null || g.GetComponent<NextPanel>() != null || g.GetComponent<ExitConfirmDialog>() != null).Select(g => g.name)));
 			output.WriteLine("banner: " + (StartApp.StartAppWrapper.banner != null ? "shown" : "none"));
 		}
+
+		/// <summary>Under a CanvasGroup at alpha 0.</summary>
+		static bool Hidden(GameObject g) => g.GetComponent<CanvasGroup>()?.alpha == 0 || (g.transform.parent != null && Hidden(g.transform.parent.gameObject));
 
 		static GameObject Menu()
 		{

@@ -1,4 +1,4 @@
-// Stand-in for Google Play Games (GooglePlayGames): a sign-in that succeeds on the next frame and
+// Stand-in for Google Play Games (GooglePlayGames): a sign-in that succeeds after a second, and
 // leaderboards kept in memory, printed when shown.
 using System;
 using System.Collections.Generic;
@@ -23,18 +23,18 @@ namespace GooglePlayGames
 		public void Authenticate(Action<bool> callback)
 		{
 			Console.WriteLine("play games: signing in");
-			Engine.Later(() => {
+			Engine.Later(1, () => {
 				authenticated = true;
 				callback(true);
 			});
 		}
 
-		/// <summary>Keeps the best score of each board.</summary>
+		/// <summary>Keeps the best score of each board at once; the answer comes on the next frame.</summary>
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			best[board] = Math.Max(score, best.GetValueOrDefault(board));
 			Console.WriteLine("play games: score " + score + " reported to " + board);
-			callback(true);
+			Engine.Later(0, () => callback(true));
 		}
 
 		public void ShowLeaderboardUI(string board) => Console.WriteLine("play games: leaderboard " + board + ", best " + best.GetValueOrDefault(board));

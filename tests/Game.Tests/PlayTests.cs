@@ -154,9 +154,10 @@ public class PlayTests
 		Assert.Null(Play.Find("btnNextLevel"));
 		Play.Do("click btnResume");
 		Play.Catch("GoldHuge");
-		Play.Do("click btnNextLevel");
+		Play.Do("click btnNextLevel", "wait 0.1");
 		Assert.True(Play.Game.isEnded());
-		Assert.NotNull(Play.Find("Menu"));
+		Assert.Null(Play.Find("btnResume"));
+		Assert.Equal(Board.getBoard().getScore() + "", Play.Find("Slot1").transform.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
 	}
 
 	[Fact]
