@@ -59,17 +59,18 @@ namespace Example
 			cashFloat.txtShadow = Obj("txtShadow", cash).AddComponent<TextMesh>();
 			Resources.Add("Prefabs/CashFloat", cash);
 
-			// The station: the hook's EndPoint swings just outside the zone collider, StartPoint's lies inside it.
+			// The station: the hook's EndPoint swings just outside the zone collider, StartPoint's lies inside it,
+			// wide enough that a returning hook (up to 1 unit a frame with two power-ups) can't step past its centre.
 			GameObject station = Obj("Station", null, 0, 4, Tags.STATION);
 			station.AddComponent<StationController>();
 			StationMovement move = station.AddComponent<StationMovement>();
 			station.AddComponent<AudioSource>();
-			station.AddComponent<SphereCollider>().radius = 0.6f;
+			station.AddComponent<SphereCollider>().radius = 1.3f;
 			move.audio_drag_slow = Sound("audio_drag_slow");
 			move.audio_drag_fast = Sound("audio_drag_fast");
 			move.StartPoint = Obj("StartPoint", station, 0, 0, Tags.STATION_START);
-			move.StartPoint.AddComponent<SphereCollider>().radius = 0.3f;
-			move.EndPoint = Obj("EndPoint", station, 0, -1, Tags.HAND_CONTROLLER);
+			move.StartPoint.AddComponent<SphereCollider>().radius = 0.8f;
+			move.EndPoint = Obj("EndPoint", station, 0, -2, Tags.HAND_CONTROLLER);
 			move.EndPoint.AddComponent<SphereCollider>().radius = 0.2f;
 			HandController hand = move.EndPoint.AddComponent<HandController>();
 			hand.audio_get_score = Sound("audio_get_score");

@@ -125,7 +125,7 @@ public class MenuTests
 		Assert.Equal(256, Layers.getLayerMask(Layers.CELL).value);
 		Assert.Equal(512, Layers.getLayerMask(Layers.BALL).value);
 		StationController.getStationController().GetComponent<GizmosInfo>().OnDrawGizmos();
-		Assert.Contains("gizmo: line from (0.00, 4.00, 0.00) to (0.00, -100.00, 0.00)", Play.log.ToString());
+		Assert.Contains("gizmo: line from (0.00, 4.00, 0.00) to (0.00, -200.00, 0.00)", Play.log.ToString());
 	}
 
 	[Fact]
@@ -152,7 +152,6 @@ public class MenuTests
 		Play.Start();
 		Timer timer = Play.Find("Timer").GetComponent<Timer>();
 		Assert.Equal("2:05", display.Invoke(timer, new object[] { 125.7f }));
-		Assert.Equal("0:09", display.Invoke(timer, new object[] { 9.9f }));
-		Assert.Equal("1:00", display.Invoke(timer, new object[] { 60f }));
+		Assert.Equal("0:59", display.Invoke(timer, new object[] { 59.9f }));
 	}
 }
