@@ -158,10 +158,12 @@ namespace Example
 		}
 
 		/// <summary>The hook's angle from straight down, in degrees, positive to the right.</summary>
-		public static float Angle()
+		public static float Angle() => AngleTo(StationController.getStationController().getMovement().getEndPoint().transform.position);
+
+		/// <summary>The angle of a point as seen from StartPoint, measured as the hook's is.</summary>
+		public static float AngleTo(Vector3 point)
 		{
-			StationMovement move = StationController.getStationController().getMovement();
-			Vector3 d = move.getEndPoint().transform.position - move.getStartPoint().transform.position;
+			Vector3 d = point - StationController.getStationController().getMovement().getStartPoint().transform.position;
 			return (float)(Math.Atan2(d.x, -d.y) * 180 / Math.PI);
 		}
 

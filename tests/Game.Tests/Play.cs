@@ -61,9 +61,5 @@ static class Play
 		Back();
 	}
 
-	public static double AngleTo(GameObject target)
-	{
-		Vector3 d = target.transform.position - Move.getStartPoint().transform.position;
-		return Math.Atan2(d.x, -d.y) * 180 / Math.PI;
-	}
+	public static double AngleTo(GameObject target) => Scene.AngleTo(target.transform.position);
 }
