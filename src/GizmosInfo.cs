@@ -17,9 +17,9 @@ public class GizmosInfo : MonoBehaviour {
 		if (sc != null)
 		{
 			Gizmos.color = Color.green;
-			// The end is the start-to-end offset scaled by 100, used as a point, not added to the
-			// start.
-			Vector3 end = (sc.getMovement().getEndPoint().transform.position -
+			// The end is the start-to-end offset scaled by 100, added to the start.
+			Vector3 end = sc.getMovement().getStartPoint().transform.position +
+			              (sc.getMovement().getEndPoint().transform.position -
 			               sc.getMovement().getStartPoint().transform.position) *
 			              100f;
 			Gizmos.DrawLine(sc.getMovement().getStartPoint().transform.position, end);

@@ -29,7 +29,7 @@ public class Message : MonoBehaviour {
 	void Update () {
 		if(timecount>0){
 			timecount-=Time.deltaTime;
-			if(timecount<=0){
+			if(timecount<=0 && cvg!=null){
 				cvg.alpha = 0;
 			}
 		}
@@ -49,7 +49,12 @@ public class Message : MonoBehaviour {
 		if(txtMsg!=null){
 			txtMsg.text = msg;
 		}
-		cvg.alpha = 1;
+		if(cvg==null){
+			cvg = GetComponent<CanvasGroup>();
+		}
+		if(cvg!=null){
+			cvg.alpha = 1;
+		}
 		timecount = TimeLives;
 	}
 

@@ -98,6 +98,13 @@ public class MenuTests
 		Assert.Equal(1, group.alpha);
 		Play.Do("wait 0.2");
 		Assert.Equal(0, group.alpha);
+		// Shown before its Start has run, with or without a CanvasGroup.
+		Message early = new GameObject("Early").AddComponent<Message>();
+		CanvasGroup earlyGroup = early.gameObject.AddComponent<CanvasGroup>();
+		earlyGroup.alpha = 0;
+		early.showMessage("Hello");
+		Assert.Equal(1, earlyGroup.alpha);
+		new GameObject("Bare").AddComponent<Message>().showMessage("Hello");
 	}
 
 	[Fact]
@@ -125,7 +132,7 @@ public class MenuTests
 		Assert.Equal(256, Layers.getLayerMask(Layers.CELL).value);
 		Assert.Equal(512, Layers.getLayerMask(Layers.BALL).value);
 		StationController.getStationController().GetComponent<GizmosInfo>().OnDrawGizmos();
-		Assert.Contains("gizmo: line from (0.00, 4.00, 0.00) to (0.00, -200.00, 0.00)", Play.log.ToString());
+		Assert.Contains("gizmo: line from (0.00, 4.00, 0.00) to (0.00, -196.00, 0.00)", Play.log.ToString());
 	}
 
 	[Fact]
