@@ -8,7 +8,7 @@ public class AdSharing : MonoBehaviour {
 	public void ShareFacebook()
 	{
 		// The store link is escaped before being appended as the query value of the share URL.
-		string mUrl = "https://www.facebook.com/sharer/sharer.php?u=" + Uri.EscapeUriString(appStoreLink);; 
+		string mUrl = "https://www.facebook.com/sharer/sharer.php?u=" + Uri.EscapeUriString(appStoreLink);
 		Application.OpenURL(mUrl);
 	}
 

@@ -21,7 +21,7 @@ public class BombComtroller : MonoBehaviour {
 			// Prefab Explosion
 			if(pre_explosion != null) {
 				// The explosion is spawned at the bomb's position before the bomb is destroyed.
-				GameObject go = (GameObject)Instantiate(pre_explosion, this.transform.position, Quaternion.identity);
+				Instantiate(pre_explosion, this.transform.position, Quaternion.identity);
 			}
 
 			// Audio Explosion

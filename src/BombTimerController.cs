@@ -30,7 +30,7 @@ public class BombTimerController : MonoBehaviour {
 
 			//  Prefab Explosion
 			if(prefabExplosion != null) {
-				GameObject go = (GameObject)Instantiate(prefabExplosion, this.transform.position, Quaternion.identity);
+				Instantiate(prefabExplosion, this.transform.position, Quaternion.identity);
 			}
 
 			// Remove itself
