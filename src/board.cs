@@ -69,13 +69,11 @@ public class Board : MonoBehaviour {
 	public int getHighscore() {
 		// Reads prefs directly, so it returns the saved value even before reset has loaded the
 		// field.
-		int highscore = PlayerPrefs.GetInt(Keys.HIGHSCORE);
-		return highscore;
+		return PlayerPrefs.GetInt(Keys.HIGHSCORE);
 	}
 
 	public int getHighLevel() {
-		int high_level = PlayerPrefs.GetInt(Keys.HIGHLEVEL);
-		return high_level;
+		return PlayerPrefs.GetInt(Keys.HIGHLEVEL);
 	}
 
 	public void showNextLevelBtn(bool show) {
