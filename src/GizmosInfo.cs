@@ -18,11 +18,9 @@ public class GizmosInfo : MonoBehaviour {
 		{
 			Gizmos.color = Color.green;
 			// The end is the start-to-end offset scaled by 100, added to the start.
-			Vector3 end = sc.getMovement().getStartPoint().transform.position +
-			              (sc.getMovement().getEndPoint().transform.position -
-			               sc.getMovement().getStartPoint().transform.position) *
-			              100f;
-			Gizmos.DrawLine(sc.getMovement().getStartPoint().transform.position, end);
+			Vector3 start = sc.getMovement().getStartPoint().transform.position;
+			Vector3 end = start + (sc.getMovement().getEndPoint().transform.position - start) * 100f;
+			Gizmos.DrawLine(start, end);
 		}
 	}
 }
