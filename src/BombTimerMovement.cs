@@ -9,7 +9,6 @@ public class BombTimerMovement : MonoBehaviour {
 	/// </summary>
 	[HideInInspector]
 	public bool activated;
-	private Vector3 startPoint;
 	private Vector3 direction;
 
 	// Use this for initialization
